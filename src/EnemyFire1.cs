@@ -1,0 +1,39 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Same firing loop as EnemyFire, but it aims at the object tagged "prisoner".
+/// </summary>
+public class EnemyFire1 : MonoBehaviour {
+
+	GameObject player;
+    public AudioSource sound;
+    public GameObject rpg;
+    public GameObject pos;
+
+	// Use this for initialization
+	void Start () {
+        
+        StartCoroutine(hit());
+    }
+    IEnumerator hit()
+    {
+        sound.Play();
+        GameObject g = Instantiate(rpg, new Vector3(pos.transform.position.x, pos.transform.position.y, pos.transform.position.z), new Quaternion(0.0f, 0.0f, 0.0f, 0.0f));
+        yield return new WaitForSeconds(2);
+        StartCoroutine(hit());
+    }
+
+    // Update is called once per frame
+    void Update () {
+        // No null check here: if nothing is tagged "prisoner", the next line throws every frame.
+        player = GameObject.FindGameObjectWithTag("prisoner");
+        Quaternion rot = Quaternion.LookRotation(player.transform.position - transform.position);
+        Vector3 temp = rot.eulerAngles;
+        // Only the yaw plus a fixed 40 degrees is applied, as in EnemyFire.
+        transform.rotation = Quaternion.Euler(0, temp.y + 40, 0);
+
+
+    }
+}

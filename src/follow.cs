@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// A projectile that flies to where the player stood when it spawned and then destroys itself.
+/// </summary>
+public class follow : MonoBehaviour {
+
+	// Use this for initialization
+	
+	GameObject player;
+	Vector3 pos;
+	Vector3 pos1;
+	void Start () {
+		player  = GameObject.FindGameObjectWithTag("Player");
+		int offset= Random.Range(-1,2);
+		if (player) {
+			// The target is fixed once here, so the shot does not track a player who moves
+			// afterwards.
+			pos= new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z);
+
+		}
+		pos1 = transform.position;
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+		transform.LookAt (player.transform);
+		// Lerp covers 15 * deltaTime of the remaining gap each frame; at 60 fps that is 0.25, so
+		// the gap shrinks by a quarter per frame.
+		transform.position = Vector3.Lerp(transform.position, pos, 15 * Time.deltaTime);
+		// Vector3 == compares approximately, so the object is destroyed once it is close enough,
+		// not only on an exact hit.
+		if (transform.position == pos) {
+			Destroy (this.gameObject);
+		}
+
+
+
+
+	}
+}
