@@ -249,7 +249,7 @@ public static class Scenes
 		Btn ("NextLevel", gm.NextLevel, gm.box_lvlCom.gameObject);
 		Btn ("restart_lvlcomp", gm.restart_lvlcomp, gm.box_lvlCom.gameObject);
 		Btn ("home", gm.home, gm.box_lvlCom.gameObject);
-		gm.lastlvl_box = Obj ("lastlvl_box", active: false);
+		gm.lastlvl_box = Add<Image> ("lastlvl_box", null, false).gameObject;
 		Txt ("congratulations", gm.lastlvl_box).text = "All levels cleared";
 		Btn ("home", gm.home, gm.lastlvl_box);
 		gm.minimap = Obj ("minimap");
@@ -332,7 +332,7 @@ public static class Scenes
 			if (i == 2) {
 				GameObject jeep = Obj ("jeep", level, tag: "train", z: 40, x: 20);
 				Body (jeep, 2);
-				jeep.AddComponent<NavMeshAgent> ().speed = 6;
+				jeep.AddComponent<NavMeshAgent> ().speed = 8;
 				jeep.AddComponent<jeeps> ().targets = new [] { Obj ("waypoint", level, z: 25, x: 20).transform, Obj ("waypoint", level, z: 10, x: 20).transform, target.transform };
 				Body (Obj ("wheel", jeep), 0.4f).gameObject.AddComponent<rot> ();
 			}

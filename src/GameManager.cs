@@ -195,8 +195,8 @@ public class GameManager : MonoBehaviour {
 
             Player.gameObject.SetActive(true);
             gunview.gameObject.SetActive(true);
-            Player.gameObject.GetComponentInChildren<Gun>().AmmoPack = total_bullets[lvl_no];
             Player.gameObject.GetComponent<GunHanddle>().SwitchGun(GunSelection.index);
+            Player.gameObject.GetComponentInChildren<Gun>().AmmoPack = total_bullets[lvl_no];
             GameObject temp = GameObject.FindGameObjectWithTag("anim");
             temp.gameObject.SetActive(false);
             GameObject temp1 = GameObject.FindGameObjectWithTag("Player");
