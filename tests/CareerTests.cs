@@ -126,6 +126,12 @@ public class CareerTests
 	}
 
 	[Fact]
+	public void TheRocketSoldierHitOnceDiesOnce ()
+	{
+		Assert.Contains ("killtext: \"4\"", Level (1) + Game.Do ("click Fire", "wait 1"));
+	}
+
+	[Fact]
 	public void PauseStopsTheClockAndThePlayer ()
 	{
 		Level (0);
