@@ -26,7 +26,7 @@ public class EnemyFire : MonoBehaviour {
     IEnumerator hit()
     {
         sound.Play();
-        GameObject g = Instantiate(rpg, new Vector3(pos.transform.position.x, pos.transform.position.y, pos.transform.position.z), new Quaternion(0.0f, 90.0f, 0.0f, 0.0f));
+        GameObject g = Instantiate(rpg, new Vector3(pos.transform.position.x, pos.transform.position.y, pos.transform.position.z), Quaternion.Euler(0.0f, 90.0f, 0.0f));
         yield return new WaitForSeconds(2);
         StartCoroutine(hit());
     }

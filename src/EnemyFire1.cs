@@ -20,20 +20,22 @@ public class EnemyFire1 : MonoBehaviour {
     IEnumerator hit()
     {
         sound.Play();
-        GameObject g = Instantiate(rpg, new Vector3(pos.transform.position.x, pos.transform.position.y, pos.transform.position.z), new Quaternion(0.0f, 0.0f, 0.0f, 0.0f));
+        GameObject g = Instantiate(rpg, new Vector3(pos.transform.position.x, pos.transform.position.y, pos.transform.position.z), Quaternion.identity);
         yield return new WaitForSeconds(2);
         StartCoroutine(hit());
     }
 
     // Update is called once per frame
     void Update () {
-        // No null check here: if nothing is tagged "prisoner", the next line throws every frame.
         player = GameObject.FindGameObjectWithTag("prisoner");
-        Quaternion rot = Quaternion.LookRotation(player.transform.position - transform.position);
-        Vector3 temp = rot.eulerAngles;
-        // Only the yaw plus a fixed 40 degrees is applied, as in EnemyFire.
-        transform.rotation = Quaternion.Euler(0, temp.y + 40, 0);
+        if (player)
+        {
+            Quaternion rot = Quaternion.LookRotation(player.transform.position - transform.position);
+            Vector3 temp = rot.eulerAngles;
+            // Only the yaw plus a fixed 40 degrees is applied, as in EnemyFire.
+            transform.rotation = Quaternion.Euler(0, temp.y + 40, 0);
 
+        }
 
     }
 }

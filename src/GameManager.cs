@@ -206,12 +206,12 @@ public class GameManager : MonoBehaviour {
     }
     void Update()
     {
-        if(Input.GetKeyDown(KeyCode.UpArrow))
+        if(Input.GetKeyDown(KeyCode.UpArrow) && starttime_flag)
                 {
             pause();
         }
 
-        if (Input.GetKeyDown(KeyCode.DownArrow))
+        if (Input.GetKeyDown(KeyCode.DownArrow) && box_pause.gameObject.activeSelf)
         {
             resume();
         }
@@ -535,11 +535,13 @@ public class GameManager : MonoBehaviour {
         button_click.Play();
         Time.timeScale = 1;
 
-        // Undoes the unlock step in completelvl, so the same level loads again. At clear_lvl 0
-        // there is no earlier level, so it stays at 0.
+        // Steps back from the level completelvl selected and stores it as clear_lvl, which Start
+        // reads below the unlock mark, so the same level loads again. At clear_lvl 0 there is no
+        // earlier level, so it stays at 0.
         if (LevelSelection.lvl >= PlayerPrefs.GetInt("levelunlock"))
         {
             LevelSelection.lvl--;
+            PlayerPrefs.SetInt("clear_lvl", LevelSelection.lvl);
         }
         else
         {

@@ -48,9 +48,9 @@ public class GunSelection : MonoBehaviour
 	void Start ()
 	{
 		ad = FindObjectOfType<AdsShower> ();
-		// Caches the starting pose of the gun at the current static index, before index is reset
-		// to 0, so next, previous and Buy can restore a rotated gun.
-		gunrotation = Gun_arr[index].gameObject.transform.localRotation;
+		// Caches the starting pose of the first gun, the one shown first, so next, previous and
+		// Buy can restore a rotated gun.
+		gunrotation = Gun_arr[0].gameObject.transform.localRotation;
 		if (GameObject.FindGameObjectWithTag ("bgm")) {
 			GameObject bgm;
 			bgm = GameObject.FindGameObjectWithTag ("bgm");
@@ -70,7 +70,7 @@ public class GunSelection : MonoBehaviour
 	public void next()
 	{
 		btn_click.Play ();
-		Gun_arr [index].gameObject.transform.rotation = gunrotation;
+		Gun_arr [index].gameObject.transform.localRotation = gunrotation;
 		Status_Img.gameObject.SetActive (false);
 		Gun_arr[index].SetActive(false);
 		previous_btn.gameObject.SetActive (true);

@@ -41,11 +41,10 @@ public class LoadingBarScript : MonoBehaviour {
 	// Begin to load the Scene you specify
 	AsyncOperation async = SceneManager.LoadSceneAsync (sceneName);
 
+	// The dot coroutine restarts itself, so it is started once for the whole load
+	StartCoroutine ("dot");
 	// While the loading animation is playing, loop over this
 		while (!async.isDone) {
-			// Starts a new dot coroutine on every frame until the load finishes, and each dot
-			// coroutine restarts itself.
-			StartCoroutine ("dot");
 			yield return null;
 
 		}

@@ -25,7 +25,9 @@ public class follow : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		transform.LookAt (player.transform);
+		if (player) {
+			transform.LookAt (player.transform);
+		}
 		// Lerp covers 15 * deltaTime of the remaining gap each frame; at 60 fps that is 0.25, so
 		// the gap shrinks by a quarter per frame.
 		transform.position = Vector3.Lerp(transform.position, pos, 15 * Time.deltaTime);

@@ -19,7 +19,8 @@ public class follow1 : MonoBehaviour {
 		// The target is looked up again every physics step, so the shot follows a moving prisoner.
 		player  = GameObject.FindGameObjectWithTag("prisoner");
 		int offset= Random.Range(-1,2);
-		pos= new Vector3(player.transform.position.x, player.transform.position.y+0.2f, player.transform.position.z);
+		if (player)
+			pos= new Vector3(player.transform.position.x, player.transform.position.y+0.2f, player.transform.position.z);
 		pos1 = transform.position;
 	
 		// With the default 0.02 s fixed step, 30 * 0.02 gives 0.6, so each step covers 60% of the

@@ -17,9 +17,9 @@ public class jeeps : MonoBehaviour {
 		agent.SetDestination(location);
 	}
 	void Update () {
-		// A distance under 15 counts as arrival. After the last target, i keeps increasing every
-		// frame, but no further destination is set.
-		if( agent.remainingDistance < 15 ) {
+		// A distance under 15, once the new path is ready, counts as arrival. After the last target,
+		// i keeps increasing every frame, but no further destination is set.
+		if( !agent.pathPending && agent.remainingDistance < 15 ) {
 			i ++;
 			if( i < targets.Length ) {
 				movetolocation (targets[i].position); 

@@ -60,6 +60,10 @@ public class CareerTests
 		Assert.Equal (5, PlayerPrefs.GetInt ("kills"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("levelunlock"));
 		Assert.Contains ("tit: \"Level 2\"", Game.Do ("click NextLevel", "wait 0.1"));
+		Game.Do ("click Ok", "click skip");
+		for (int shot = 0; shot < 15 && Soldiers () > 0; shot++)
+			Game.Do ("click Fire", "wait 0.6");
+		Assert.Contains ("tit: \"Level 2\"", Game.Do ("wait 2", "click restart_lvlcomp", "wait 0.1"));
 	}
 
 	[Fact]

@@ -31,6 +31,8 @@ namespace UnityEngine.AI
 		Vector3 destination;
 		bool hasPath;
 
+		// The straight path is found at once, so none is ever pending.
+		public bool pathPending { get { return false; } }
 		public float remainingDistance { get { return hasPath ? Vector3.Distance (transform.position, destination) : 0; } }
 		public bool SetDestination (Vector3 target)
 		{
