@@ -57,8 +57,8 @@ public class GameManager : MonoBehaviour {
 
     // ads
     private AdsShower ad;
-    private int bulletsremaing;
-    private int temp_index;
+    private int bulletsremaining;
+    private int enemy_index;
     void Awake()
     {
         starttime_flag = false;
@@ -100,7 +100,7 @@ public class GameManager : MonoBehaviour {
         box_pause.gameObject.SetActive(false);
         bg.Play();
         // A selected level at or past the unlock mark is played as-is; otherwise the game replays
-        // from "clear_lvl". spawn1 and completelvl use the same test, so the three have to stay in
+        // from "clear_lvl". spawnlvl and completelvl use the same test, so the three have to stay in
         // step.
         if (LevelSelection.lvl >= PlayerPrefs.GetInt("levelunlock"))
         {
@@ -179,7 +179,7 @@ public class GameManager : MonoBehaviour {
 
         // The 2.5 s wait runs in scaled time, so it only passes while timeScale is nonzero.
         StartCoroutine(waitfortime());
-        spawn1();
+        spawnlvl();
         box_lvlCom.gameObject.SetActive(false);
         box_gameover.gameObject.SetActive(false);
         box_pause.gameObject.SetActive(false);
@@ -250,12 +250,12 @@ public class GameManager : MonoBehaviour {
 
 
             }
-            // While gameover_flag stays true, this starts another wait2 every frame; each one ends
-            // up showing the same panel.
+            // While gameover_flag stays true, this starts another wait_gameover every frame; each one
+            // ends up showing the same panel.
             if (gameover_flag)
             {
 
-                StartCoroutine(wait2());
+                StartCoroutine(wait_gameover());
             }
             if (lvlcomp_flag)
             {
@@ -263,7 +263,7 @@ public class GameManager : MonoBehaviour {
                 // The flag is cleared before the coroutine starts, so completelvl runs only once
                 // for each completion.
                 lvlcomp_flag = false;
-                StartCoroutine(wait());
+                StartCoroutine(wait_lvlcomp());
             }
         }
     }
@@ -273,15 +273,15 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     public void showBullets()
     {
-            bullets.text = string.Empty + (bulletsremaing - 1);
-          bulletsremaing= bulletsremaing - 1;
+            bullets.text = string.Empty + (bulletsremaining - 1);
+          bulletsremaining= bulletsremaining - 1;
 
-            if (bulletsremaing == 0)
+            if (bulletsremaining == 0)
             {
                 bullets.text = "0";
-                StartCoroutine(wait2());
-                // status_no is set after wait2 starts, but wait2 reads it only after its 3 second
-                // wait, so the value is already set by then.
+                StartCoroutine(wait_gameover());
+                // status_no is set after wait_gameover starts, but wait_gameover reads it only after its
+                // 3 second wait, so the value is already set by then.
                 status_no = 0;
             }
         
@@ -290,7 +290,7 @@ public class GameManager : MonoBehaviour {
     /// status_no picks the message: 0 means out of ammo, 1 means an enemy reached its target, 2
     /// means the player was killed.
     /// </summary>
-    IEnumerator wait2()
+    IEnumerator wait_gameover()
     {
         yield return new WaitForSeconds(3f);
         if (status_no == 0)
@@ -311,7 +311,7 @@ public class GameManager : MonoBehaviour {
         Time.timeScale = 0;
         starttime_flag = false;
     }
-    IEnumerator wait()
+    IEnumerator wait_lvlcomp()
     {
         yield return new WaitForSeconds(1.5f);
 
@@ -321,7 +321,7 @@ public class GameManager : MonoBehaviour {
     /// Turns off every level root, then activates the chosen level and moves the player to its
     /// start point. The level index decides the starting point, the ammo and the enemy total.
     /// </summary>
-    void spawn1()
+    void spawnlvl()
     {
         for (int i = 0; i < lvls.Length; i++)
         {
@@ -334,8 +334,8 @@ public class GameManager : MonoBehaviour {
             Player.transform.localRotation = StartingPoints[LevelSelection.lvl].transform.localRotation;
             lvls[LevelSelection.lvl].gameObject.SetActive(true);
             GameManager.lvl_no = LevelSelection.lvl;
-            bulletsremaing = total_bullets[lvl_no];
-            bullets.text = string.Empty +  bulletsremaing;
+            bulletsremaining = total_bullets[lvl_no];
+            bullets.text = string.Empty +  bulletsremaining;
         }
         else
         {
@@ -343,8 +343,8 @@ public class GameManager : MonoBehaviour {
             Player.transform.localRotation = StartingPoints[PlayerPrefs.GetInt("clear_lvl")].transform.localRotation;
             lvls[PlayerPrefs.GetInt("clear_lvl")].gameObject.SetActive(true);
             GameManager.lvl_no = PlayerPrefs.GetInt("clear_lvl");
-            bulletsremaing = total_bullets[lvl_no];
-            bullets.text = string.Empty + bulletsremaing ;
+            bulletsremaining = total_bullets[lvl_no];
+            bullets.text = string.Empty + bulletsremaining ;
         }
 
         spawnenem();
@@ -428,20 +428,20 @@ public class GameManager : MonoBehaviour {
 
     }
     /// <summary>
-    /// Keeps no more than 4 objects tagged "Enemy" active. Child temp_index of the level root is
+    /// Keeps no more than 4 objects tagged "Enemy" active. Child enemy_index of the level root is
     /// switched on, and the method recurses until the cap or the level's enemy total is reached.
     /// </summary>
     public void spawnenem()
     {
-        GameObject[] temp = GameObject.FindGameObjectsWithTag("Enemy");
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
 
         // Objects just activated are not found again during this same call chain, so one call can
         // switch on every remaining child. The cap only holds if enough enemies were already
         // active before the call.
-        if (temp.Length < 4 && temp_index < totalenem[lvl_no])
+        if (enemies.Length < 4 && enemy_index < totalenem[lvl_no])
         {
-            lvls[lvl_no].gameObject.transform.GetChild(temp_index).gameObject.SetActive(true);
-            temp_index++;
+            lvls[lvl_no].gameObject.transform.GetChild(enemy_index).gameObject.SetActive(true);
+            enemy_index++;
             
             spawnenem();
         }
