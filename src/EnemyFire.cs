@@ -26,7 +26,7 @@ public class EnemyFire : MonoBehaviour {
     IEnumerator hit()
     {
         sound.Play();
-        GameObject g = Instantiate(rpg, new Vector3(pos.transform.position.x, pos.transform.position.y, pos.transform.position.z), Quaternion.Euler(0.0f, 90.0f, 0.0f));
+        Instantiate(rpg, pos.transform.position, Quaternion.Euler(0.0f, 90.0f, 0.0f));
         yield return new WaitForSeconds(2);
         StartCoroutine(hit());
     }
@@ -39,10 +39,9 @@ public class EnemyFire : MonoBehaviour {
             // LookRotation needs a nonzero direction, so this relies on the player never sharing
             // this transform's exact position.
             Quaternion rot = Quaternion.LookRotation(player.transform.position - transform.position);
-            Vector3 temp = rot.eulerAngles;
             // Only the yaw is kept, so the enemy never tilts; the 40 degrees is a fixed offset
             // added to the facing angle.
-            transform.rotation = Quaternion.Euler(0, temp.y + 40, 0);
+            transform.rotation = Quaternion.Euler(0, rot.eulerAngles.y + 40, 0);
 
         }
     }

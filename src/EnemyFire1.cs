@@ -20,7 +20,7 @@ public class EnemyFire1 : MonoBehaviour {
     IEnumerator hit()
     {
         sound.Play();
-        GameObject g = Instantiate(rpg, new Vector3(pos.transform.position.x, pos.transform.position.y, pos.transform.position.z), Quaternion.identity);
+        Instantiate(rpg, pos.transform.position, Quaternion.identity);
         yield return new WaitForSeconds(2);
         StartCoroutine(hit());
     }
@@ -31,9 +31,8 @@ public class EnemyFire1 : MonoBehaviour {
         if (player)
         {
             Quaternion rot = Quaternion.LookRotation(player.transform.position - transform.position);
-            Vector3 temp = rot.eulerAngles;
             // Only the yaw plus a fixed 40 degrees is applied, as in EnemyFire.
-            transform.rotation = Quaternion.Euler(0, temp.y + 40, 0);
+            transform.rotation = Quaternion.Euler(0, rot.eulerAngles.y + 40, 0);
 
         }
 

@@ -78,9 +78,7 @@ public class GameManager : MonoBehaviour {
         gunview.gameObject.SetActive(true);
         Player.gameObject.GetComponent<GunHanddle>().SwitchGun(GunSelection.index);
         Player.gameObject.GetComponentInChildren<Gun>().AmmoPack = total_bullets[lvl_no];
-        GameObject temp = GameObject.FindGameObjectWithTag("anim");
-        temp.gameObject.SetActive(false);
-        GameObject temp1 = GameObject.FindGameObjectWithTag("Player");
+        GameObject.FindGameObjectWithTag("anim").SetActive(false);
         skip_flag = true;
 
     }
@@ -88,7 +86,7 @@ public class GameManager : MonoBehaviour {
     {
         ad = FindObjectOfType<AdsShower>();
         
-        scoretext.text = string.Empty + PlayerPrefs.GetInt("Scores");
+        scoretext.text = PlayerPrefs.GetInt("Scores").ToString();
         if (GameObject.FindGameObjectWithTag("bgm"))
         {
 
@@ -197,11 +195,8 @@ public class GameManager : MonoBehaviour {
             gunview.gameObject.SetActive(true);
             Player.gameObject.GetComponent<GunHanddle>().SwitchGun(GunSelection.index);
             Player.gameObject.GetComponentInChildren<Gun>().AmmoPack = total_bullets[lvl_no];
-            GameObject temp = GameObject.FindGameObjectWithTag("anim");
-            temp.gameObject.SetActive(false);
-            GameObject temp1 = GameObject.FindGameObjectWithTag("Player");
-            GameObject tem = GameObject.FindGameObjectWithTag("skip");
-            tem.gameObject.SetActive(false);
+            GameObject.FindGameObjectWithTag("anim").SetActive(false);
+            GameObject.FindGameObjectWithTag("skip").SetActive(false);
         }
     }
     void Update()
@@ -222,7 +217,7 @@ public class GameManager : MonoBehaviour {
             if (starttime_flag)
             {
                 // Shows how many enemies are left: this level's total minus the ones killed.
-                killtext.text = string.Empty +  (totalenem[lvl_no] - deadcount);
+                killtext.text = (totalenem[lvl_no] - deadcount).ToString();
                 if (!stoptime)
                 {
 
@@ -233,7 +228,7 @@ public class GameManager : MonoBehaviour {
                     // starttime_flag then stops it from firing again.
                     if ((int)time >= 0)
                     {
-                        time_txt.text = string.Empty + newtime;
+                        time_txt.text = newtime;
                     }
 
                     if ((int)time == 0)
@@ -273,7 +268,7 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     public void showBullets()
     {
-            bullets.text = string.Empty + (bulletsremaining - 1);
+            bullets.text = (bulletsremaining - 1).ToString();
           bulletsremaining= bulletsremaining - 1;
 
             if (bulletsremaining == 0)
@@ -335,7 +330,7 @@ public class GameManager : MonoBehaviour {
             lvls[LevelSelection.lvl].gameObject.SetActive(true);
             GameManager.lvl_no = LevelSelection.lvl;
             bulletsremaining = total_bullets[lvl_no];
-            bullets.text = string.Empty +  bulletsremaining;
+            bullets.text = bulletsremaining.ToString();
         }
         else
         {
@@ -344,7 +339,7 @@ public class GameManager : MonoBehaviour {
             lvls[PlayerPrefs.GetInt("clear_lvl")].gameObject.SetActive(true);
             GameManager.lvl_no = PlayerPrefs.GetInt("clear_lvl");
             bulletsremaining = total_bullets[lvl_no];
-            bullets.text = string.Empty + bulletsremaining ;
+            bullets.text = bulletsremaining.ToString();
         }
 
         spawnenem();
@@ -364,7 +359,7 @@ public class GameManager : MonoBehaviour {
         }
         else
         {
-            newtime = string.Empty + minutes + " : ";
+            newtime = minutes + " : ";
         }
         if (seconds < 10)
         {
@@ -372,7 +367,7 @@ public class GameManager : MonoBehaviour {
         }
         else
         {
-            newtime = newtime + string.Empty + seconds;
+            newtime = newtime + seconds;
         }
         return newtime;
 
@@ -472,7 +467,7 @@ public class GameManager : MonoBehaviour {
     {
         button_click.Play();
         Player.gameObject.GetComponent<FPSInputControllerMobile>().enabled = false;
-        bg.gameObject.GetComponent<AudioSource>().volume = 0.2f;
+        bg.volume = 0.2f;
         stoptime = true;
         starttime_flag = false;
         box_pause.gameObject.SetActive(true);
@@ -495,7 +490,7 @@ public class GameManager : MonoBehaviour {
     {
         button_click.Play();
         Player.gameObject.GetComponent<FPSInputControllerMobile>().enabled = true;
-        bg.gameObject.GetComponent<AudioSource>().volume = 1;
+        bg.volume = 1;
         stoptime = false;
         starttime_flag = true;
         Time.timeScale = 1;

@@ -52,14 +52,13 @@ public class GunSelection : MonoBehaviour
 		// Buy can restore a rotated gun.
 		gunrotation = Gun_arr[0].gameObject.transform.localRotation;
 		if (GameObject.FindGameObjectWithTag ("bgm")) {
-			GameObject bgm;
-			bgm = GameObject.FindGameObjectWithTag ("bgm");
+			GameObject bgm = GameObject.FindGameObjectWithTag ("bgm");
 			bgm.gameObject.GetComponent<AudioSource> ().volume = 0.4F;
 		}
 		// Index is static and outlives the scene, so it is reset here. Only element 0 stays active
 		// after the loop below.
 		index = 0;
-		this.score_txt.text = string.Empty + PlayerPrefs.GetInt ("Scores");
+		this.score_txt.text = PlayerPrefs.GetInt ("Scores").ToString();
 		Gun_arr [index].SetActive (true);
 		CarStats ();
 		for (int i = 1; i < Gun_arr.Length; i++) {
@@ -178,8 +177,8 @@ public class GunSelection : MonoBehaviour
 		{
 
 			buy_btn.gameObject.SetActive (true);
-			buy_btn.gameObject.GetComponent<Button> ().interactable = true;
-			select_btn.gameObject.GetComponent<Button> ().interactable = false;
+			buy_btn.interactable = true;
+			select_btn.interactable = false;
 			lock_btn.gameObject.SetActive (true);
 			BuyPrice.text = Gun_arr [index].GetComponent<Stats> ().price.ToString();
 
@@ -187,10 +186,10 @@ public class GunSelection : MonoBehaviour
 		else
 		{
 			BuyPrice.text = "0";
-			select_btn.gameObject.GetComponent<Button> ().interactable = true;
+			select_btn.interactable = true;
 			lock_btn.gameObject.SetActive (false);
 			buy_btn.gameObject.SetActive (false);
-			buy_btn.gameObject.GetComponent<Button> ().interactable = false;
+			buy_btn.interactable = false;
 		}
 	}
 	private void CarStats()

@@ -38,7 +38,7 @@ public class LevelSelection : MonoBehaviour {
 			}
         }
 		// Next stays unusable until a level is picked and clickwait has run.
-		next_btn.gameObject.GetComponent<Button> ().interactable = false;
+		next_btn.interactable = false;
 		if (!PlayerPrefs.HasKey ("buyZ")) {
 			PlayerPrefs.SetInt ("buyZ",0);
 			PlayerPrefs.Save ();
@@ -75,7 +75,7 @@ public class LevelSelection : MonoBehaviour {
     IEnumerator clickwait()
     {
         yield return new WaitForSeconds(0.2f);
-		next_btn.gameObject.GetComponent<Button> ().interactable = true;
+		next_btn.interactable = true;
     }
     public void next()
     {

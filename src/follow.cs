@@ -9,17 +9,14 @@ public class follow : MonoBehaviour {
 	
 	GameObject player;
 	Vector3 pos;
-	Vector3 pos1;
 	void Start () {
 		player  = GameObject.FindGameObjectWithTag("Player");
-		int offset= Random.Range(-1,2);
 		if (player) {
 			// The target is fixed once here, so the shot does not track a player who moves
 			// afterwards.
-			pos= new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z);
+			pos= player.transform.position;
 
 		}
-		pos1 = transform.position;
 
 	}
 

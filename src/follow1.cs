@@ -9,7 +9,6 @@ public class follow1 : MonoBehaviour {
 
 	GameObject player;
 	Vector3 pos;
-	Vector3 pos1;
 	void Start () {
 	}
 
@@ -18,10 +17,8 @@ public class follow1 : MonoBehaviour {
 		
 		// The target is looked up again every physics step, so the shot follows a moving prisoner.
 		player  = GameObject.FindGameObjectWithTag("prisoner");
-		int offset= Random.Range(-1,2);
 		if (player)
 			pos= new Vector3(player.transform.position.x, player.transform.position.y+0.2f, player.transform.position.z);
-		pos1 = transform.position;
 	
 		// With the default 0.02 s fixed step, 30 * 0.02 gives 0.6, so each step covers 60% of the
 		// remaining gap.

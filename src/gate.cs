@@ -33,7 +33,7 @@ public class gate : MonoBehaviour {
         // Uses scaled time, so paused time is not counted.
         time = time + Time.deltaTime;
         GameObject temp = GameObject.FindGameObjectWithTag("gm");
-        kills.text = string.Empty + temp.gameObject.GetComponent<GameManager>().deadcount;
+        kills.text = temp.gameObject.GetComponent<GameManager>().deadcount.ToString();
 
     }
     void OnTriggerEnter(Collider col)
