@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class EnemyFire1 : MonoBehaviour {
 
-	GameObject player;
+	GameObject prisoner;
     public AudioSource sound;
     public GameObject rpg;
     public GameObject pos;
@@ -27,10 +27,10 @@ public class EnemyFire1 : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        player = GameObject.FindGameObjectWithTag("prisoner");
-        if (player)
+        prisoner = GameObject.FindGameObjectWithTag("prisoner");
+        if (prisoner)
         {
-            Quaternion rot = Quaternion.LookRotation(player.transform.position - transform.position);
+            Quaternion rot = Quaternion.LookRotation(prisoner.transform.position - transform.position);
             // Only the yaw plus a fixed 40 degrees is applied, as in EnemyFire.
             transform.rotation = Quaternion.Euler(0, rot.eulerAngles.y + 40, 0);
 

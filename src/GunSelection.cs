@@ -60,7 +60,7 @@ public class GunSelection : MonoBehaviour
 		index = 0;
 		this.score_txt.text = PlayerPrefs.GetInt ("Scores").ToString();
 		Gun_arr [index].SetActive (true);
-		CarStats ();
+		GunStats ();
 		for (int i = 1; i < Gun_arr.Length; i++) {
 			Gun_arr [i].SetActive (false);
 		}
@@ -78,7 +78,7 @@ public class GunSelection : MonoBehaviour
 		if (index >= Gun_arr.Length-1) {
 			next_btn.gameObject.SetActive (false);
 		}
-		CarStats ();
+		GunStats ();
 
 		UpdateStats ();
 
@@ -96,7 +96,7 @@ public class GunSelection : MonoBehaviour
 		{
 			previous_btn.gameObject.SetActive (false);
 		}
-		CarStats ();
+		GunStats ();
 		UpdateStats ();
 	}
 
@@ -192,7 +192,7 @@ public class GunSelection : MonoBehaviour
 			buy_btn.interactable = false;
 		}
 	}
-	private void CarStats()
+	private void GunStats()
 	{
 
 		// The stat bars expect values from 0 to 100. For example, Speed 75 fills 0.75 of the bar.

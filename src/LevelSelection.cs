@@ -27,7 +27,7 @@ public class LevelSelection : MonoBehaviour {
         // With levelunlock 2, buttons from index 3 up are disabled.
         for (int i = PlayerPrefs.GetInt("levelunlock") + 1; i < btns.Length; i++)
         {
-			btns [i].gameObject.GetComponent<Button> ().enabled = false; //disbale btns
+			btns [i].gameObject.GetComponent<Button> ().enabled = false; //disable btns
         }
         for (int i = 0; i < lock_array.Length; i++)
         {
@@ -167,28 +167,28 @@ public class LevelSelection : MonoBehaviour {
 	{
 		btn_click.Play ();
 		// Moves to the next page of level buttons and stays within the panels bounds.
-		if (divide_val < panels.Length-1) {
-			panels [divide_val].SetActive(false);
-			if (divide_val <= panels.Length-1) {
-				divide_val = divide_val + 1;
+		if (panel_index < panels.Length-1) {
+			panels [panel_index].SetActive(false);
+			if (panel_index <= panels.Length-1) {
+				panel_index = panel_index + 1;
 			}
-			panels[divide_val] .SetActive (true);
-			Debug.Log ("val" + divide_val);
+			panels[panel_index] .SetActive (true);
+			Debug.Log ("val" + panel_index);
 		}
 
 	}
 	public void prevBtns()
 	{
 		btn_click.Play ();
-		if (divide_val > 0) {
-			panels [divide_val].SetActive(false);
-			if (divide_val >= 1) {
-				divide_val = divide_val - 1;
+		if (panel_index > 0) {
+			panels [panel_index].SetActive(false);
+			if (panel_index >= 1) {
+				panel_index = panel_index - 1;
 			}
-			panels[divide_val] .SetActive (true);
-			Debug.Log ("val" + divide_val);
+			panels[panel_index] .SetActive (true);
+			Debug.Log ("val" + panel_index);
 		}
 
 	}
-	private int divide_val;
+	private int panel_index;
 }

@@ -23,7 +23,7 @@ public class MainMenu : MonoBehaviour
 	public bool useMusicSlider;
 	public bool useSfxSlider;
 	[Space(5)]
-	[Header("Volune Sliders")]
+	[Header("Volume Sliders")]
 	public GameObject MasterVolSlider;
 	public GameObject MusicVolSlider;
 	public GameObject SfxVolSlider;
@@ -127,12 +127,12 @@ public class MainMenu : MonoBehaviour
 	{
 		mainMixer.SetFloat("sfxVol", sfxLevel);
 	}
-	public void SetMasterLevel(float sfxLevel)
+	public void SetMasterLevel(float masterLevel)
 	{
-		mainMixer.SetFloat("masterVol", sfxLevel);
+		mainMixer.SetFloat("masterVol", masterLevel);
 	}
 
-	IEnumerator LoadNewScene(int sceneName) {
+	IEnumerator LoadNewScene(int sceneIndex) {
 		if (Loading) {
 			Loading.SetActive (true);
 		}
@@ -140,7 +140,7 @@ public class MainMenu : MonoBehaviour
 		// A short delay lets the loading panel appear before loading begins.
 		yield return new WaitForSeconds (0.5f);
 
-		AsyncOperation async = SceneManager.LoadSceneAsync(sceneName);
+		AsyncOperation async = SceneManager.LoadSceneAsync(sceneIndex);
 
 		while (!async.isDone) {
 			// Async progress stops at 0.9 until activation, so it is divided by 0.9. For example,
@@ -162,15 +162,15 @@ public class MainMenu : MonoBehaviour
 
 	private void ResetButtons()
 	{
-		int currentRes = AppController.Instance.Quality;
+		int currentQuality = AppController.Instance.Quality;
 		LowQualityBtn.GetComponent<Image> ().color = Color.white;
 		MediumQualityBtn.GetComponent<Image> ().color = Color.white;
 		HighQualityBtn.GetComponent<Image> ().color = Color.white;
 
 		// Quality 1 marks low and 2 marks medium. Any other value marks high.
-		if (currentRes == 1) {
+		if (currentQuality == 1) {
 			LowQualityBtn.GetComponent<Image> ().color = Color.gray;
-		} else if (currentRes == 2) {
+		} else if (currentQuality == 2) {
 			MediumQualityBtn.GetComponent<Image> ().color = Color.gray;
 		} else {
 			HighQualityBtn.GetComponent<Image> ().color = Color.gray;

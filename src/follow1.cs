@@ -7,7 +7,7 @@ public class follow1 : MonoBehaviour {
 
 	// Use this for initialization
 
-	GameObject player;
+	GameObject prisoner;
 	Vector3 pos;
 	void Start () {
 	}
@@ -16,9 +16,9 @@ public class follow1 : MonoBehaviour {
 	void FixedUpdate () {
 		
 		// The target is looked up again every physics step, so the shot follows a moving prisoner.
-		player  = GameObject.FindGameObjectWithTag("prisoner");
-		if (player)
-			pos= new Vector3(player.transform.position.x, player.transform.position.y+0.2f, player.transform.position.z);
+		prisoner  = GameObject.FindGameObjectWithTag("prisoner");
+		if (prisoner)
+			pos= new Vector3(prisoner.transform.position.x, prisoner.transform.position.y+0.2f, prisoner.transform.position.z);
 	
 		// With the default 0.02 s fixed step, 30 * 0.02 gives 0.6, so each step covers 60% of the
 		// remaining gap.

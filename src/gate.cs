@@ -32,13 +32,13 @@ public class gate : MonoBehaviour {
 	void Update () {
         // Uses scaled time, so paused time is not counted.
         time = time + Time.deltaTime;
-        GameObject temp = GameObject.FindGameObjectWithTag("gm");
-        kills.text = temp.gameObject.GetComponent<GameManager>().deadcount.ToString();
+        GameObject gm = GameObject.FindGameObjectWithTag("gm");
+        kills.text = gm.GetComponent<GameManager>().deadcount.ToString();
 
     }
     void OnTriggerEnter(Collider col)
     {
-        GameObject temp = GameObject.FindGameObjectWithTag("gm");
+        GameObject gm = GameObject.FindGameObjectWithTag("gm");
         if (col.gameObject.tag == "hand")
         {
             health = health - 1;
@@ -50,14 +50,14 @@ public class gate : MonoBehaviour {
             // so the payout is not added a second time.
             if (health <= 0)
             {
-                if (PlayerPrefs.GetInt("Zombie") < temp.gameObject.GetComponent<GameManager>().deadcount)
+                if (PlayerPrefs.GetInt("Zombie") < gm.GetComponent<GameManager>().deadcount)
                 {
-                    PlayerPrefs.SetInt("Zombie", temp.gameObject.GetComponent<GameManager>().deadcount);
+                    PlayerPrefs.SetInt("Zombie", gm.GetComponent<GameManager>().deadcount);
                 }
                 {
                     Guns[GunSelection.index].gameObject.GetComponentInChildren<Gun>().CrosshairZoom = null;
                     Guns[GunSelection.index].gameObject.GetComponent<FPSInputControllerMobile>().enabled = false;
-                    if (temp.gameObject.GetComponent<GameManager>().deadcount > 0)
+                    if (gm.GetComponent<GameManager>().deadcount > 0)
                     {
                         // Counts time in 30-second blocks. Only a zero or negative value is
                         // replaced by 1, so a run under 30 s divides by a fraction, which raises
@@ -67,15 +67,15 @@ public class gate : MonoBehaviour {
                         {
                             timeelapsed = 1;
                         }
-                        float speedup = temp.gameObject.GetComponent<GameManager>().deadcount / timeelapsed;
+                        float speedup = gm.GetComponent<GameManager>().deadcount / timeelapsed;
                         // The score grows with the square of the kills: 10 kills in 60 s gives
                         // speedup 10/2 = 5, and 10*5*5 = 250.
-                        float scr = (temp.gameObject.GetComponent<GameManager>().deadcount * 5) * speedup;
+                        float scr = (gm.GetComponent<GameManager>().deadcount * 5) * speedup;
                         Debug.Log(scr);
                         PlayerPrefs.SetInt("Scores", PlayerPrefs.GetInt("Scores") + (int)scr);
                         status.text = "You Have Earn $ " + (int)scr;
-                        status1.text = "You Killed " + temp.gameObject.GetComponent<GameManager>().deadcount +" Zombies";
-                        temp.gameObject.GetComponent<GameManager>().deadcount = 0;
+                        status1.text = "You Killed " + gm.GetComponent<GameManager>().deadcount +" Zombies";
+                        gm.GetComponent<GameManager>().deadcount = 0;
                     }
                     box_gameOver.gameObject.SetActive(true);
                     Time.timeScale = 0;
